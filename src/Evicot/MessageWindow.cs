@@ -76,11 +76,21 @@ namespace Evicot
 
         public void addMessage(string str)
         {
-            DateTime date = DateTime.Today;
+            DateTime date = DateTime.Now;
 
-            // DateTime.Today carries no time of day, so every entry shows the date with a midnight
-            // time. The whole Text string is rebuilt on each call.
+            // The whole Text string is rebuilt on each call.
             textBoxMessage.Text += string.Format("{0} : ({1})\r\n", str, date);
+        }
+
+        private void buttonSend_Click(object sender, EventArgs e)
+        {
+            addMessage(textBox1.Text);
+            textBox1.Text = "";
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            textBoxMessage.Text = "";
         }
 
         protected override void Dispose(bool disposing)
@@ -149,6 +159,7 @@ namespace Evicot
             this.buttonSend.TabIndex = 1;
             this.buttonSend.Text = "Send";
             this.buttonSend.UseVisualStyleBackColor = true;
+            this.buttonSend.Click += new System.EventHandler(this.buttonSend_Click);
             // 
             // button1
             // 
@@ -158,6 +169,7 @@ namespace Evicot
             this.button1.TabIndex = 0;
             this.button1.Text = "Clear";
             this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // MessageWindow
             // 
