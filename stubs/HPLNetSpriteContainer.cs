@@ -20,13 +20,15 @@ public class HPLNetSpriteContainer
     public void createSpriteList(string strPath)
     {
         List<string> lstSets = new List<string>();
+        string strListFolder = Path.GetDirectoryName(strPath);
 
         m_vecSprites.Clear();
         HPLNetLibTool.loadLinesFromFile(lstSets, strPath, Path.DirectorySeparatorChar + "", true);
 
         foreach (string strSet in lstSets)
         {
-            string strSetPath = Path.Combine(Path.GetDirectoryName(strPath), strSet.Trim());
+            string strSetPath = Path.Combine(strListFolder, strSet.Trim());
+            string strSetFolder = Path.GetDirectoryName(strSetPath);
             List<string> lstSequences = new List<string>();
             List<Image[]> vecSequences = new List<Image[]>();
 
@@ -39,7 +41,7 @@ public class HPLNetSpriteContainer
 
                 for (int i = 0; i < frames.Length; ++i)
                 {
-                    images[i] = m_ImageManager.loadImage(Path.Combine(Path.GetDirectoryName(strSetPath), frames[i].Trim()));
+                    images[i] = m_ImageManager.loadImage(Path.Combine(strSetFolder, frames[i].Trim()));
                 }
 
                 vecSequences.Add(images);
