@@ -111,8 +111,10 @@ public class PaletteTests : IDisposable
     [Fact]
     public void ClickBesideTheToolsChangesNothing()
     {
+        // A fifth tool fills index 4, which a column past the fourth must not reach.
+        StaticData.staticData.m_vecItemInfos.Add(StaticData.staticData.m_vecItemInfos[1]);
         click(140, 10);
-        click(10, 40);
+        click(40, 40);
 
         Assert.Equal(0, StaticData.staticData.getSelectedItemIndex());
         Assert.Equal("", log());

@@ -172,8 +172,8 @@ namespace Evicot
 
         /// <summary>
         /// Example: (70, 40) gives column 2, row 1, so index 1 * 4 + 2 = 6. Integer division
-        /// truncates toward zero, so small negative coordinates still land in row or column 0. An
-        /// index outside the list returns -1.
+        /// truncates toward zero, so small negative coordinates still land in row or column 0. A
+        /// column past the last one, or an index outside the list, returns -1.
         /// </summary>
         private int getItemIndex(int nMouseX, int nMouseY)
         {
@@ -186,7 +186,7 @@ namespace Evicot
             nSize = StaticData.staticData.m_vecItemInfos.Count;
             nIndex = nY * nColumnPerRow + nX;
 
-            if (nIndex >= 0 && nIndex < nSize)
+            if (nX < nColumnPerRow && nIndex >= 0 && nIndex < nSize)
             {
                 nSelectedIndex = nIndex;
             }
