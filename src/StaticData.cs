@@ -118,17 +118,11 @@ public class StaticData : IDisposable
     public void setup()
     {
         int nID;
-        string[] lines;
         List<string> lst=null, lst2 = null;
         List<string> vecLines =null;
 
-        lst = null;
-        lines = null;
-        lst2 = null;
-
         ItemInfo iInfo;
         string strPath;
-        string strLine;
 
         strPath = null;
         iInfo = null;
@@ -137,7 +131,6 @@ public class StaticData : IDisposable
         vecLines = new List<string>();
         HPLNetLibTool.loadLinesFromFile(vecLines, "data/messages.txt", Path.DirectorySeparatorChar + "", true);
 
-        lst = null;
         nID = -1;
 
         foreach (string str in vecLines)
@@ -177,9 +170,9 @@ public class StaticData : IDisposable
         // specially.
         foreach (string file in lst2)
         {
-            strLine = string.Format("data/image/Common/Palette/{0}", file);
+            strPath = string.Format("data/image/Common/Palette/{0}", file);
 
-            iInfo = ItemInfo.LoadItemInfo(strLine);
+            iInfo = ItemInfo.LoadItemInfo(strPath);
 
             m_vecItemInfos.Add(iInfo);
         }
