@@ -118,7 +118,7 @@ public class StaticData : IDisposable
     public void setup()
     {
         int nID;
-        List<string> lst=null, lst2 = null;
+        List<string> lst=null, lstItemFiles = null;
         List<string> vecLines =null;
 
         ItemInfo iInfo;
@@ -163,12 +163,12 @@ public class StaticData : IDisposable
 
         m_vecItemInfos.Clear();
 
-        lst2 = new List<string>();
-        HPLNetLibTool.loadLinesFromFile(lst2, "data/image/Common/Palette/PaletteList.txt", Path.DirectorySeparatorChar + "", true);
+        lstItemFiles = new List<string>();
+        HPLNetLibTool.loadLinesFromFile(lstItemFiles, "data/image/Common/Palette/PaletteList.txt", Path.DirectorySeparatorChar + "", true);
 
         // The order in PaletteList.txt fixes each tool's index. Palette treats indices 0, 2 and 3
         // specially.
-        foreach (string file in lst2)
+        foreach (string file in lstItemFiles)
         {
             strPath = string.Format("data/image/Common/Palette/{0}", file);
 
