@@ -49,7 +49,7 @@ public class StaticData : IDisposable
         m_nAheCount = 0;
     }
 
-    private void pc()
+    private void releaseResources()
     {
         
     }
@@ -216,7 +216,7 @@ public class StaticData : IDisposable
     {
         if (bThisCalled)
         {
-            pc();
+            releaseResources();
         }
     }
 
