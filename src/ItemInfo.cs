@@ -40,7 +40,7 @@ public class ItemInfo
     /// </summary>
     public static ItemInfo LoadItemInfo(string strPath)
     {
-        string[] lines;
+        string[] tokens;
         ItemInfo item = null;
         List<string> lstLines = null;
 
@@ -50,18 +50,18 @@ public class ItemInfo
 
         foreach (string strLine in lstLines)
         {
-            // A recognised key needs an '='. Without one, lines[1] is out of range and throws.
+            // A recognised key needs an '='. Without one, tokens[1] is out of range and throws.
             // Numeric keys throw FormatException on non-integer text.
-            lines = strLine.Split(new char[] { '=' });
+            tokens = strLine.Split(new char[] { '=' });
 
-            if (lines[0].Equals("SPRITE_ID"))
+            if (tokens[0].Equals("SPRITE_ID"))
             {
-                item.m_nSpriteID = Convert.ToInt32(lines[1]);
+                item.m_nSpriteID = Convert.ToInt32(tokens[1]);
             }
-            else if (lines[0].Equals("IMAGE_TYPE"))
+            else if (tokens[0].Equals("IMAGE_TYPE"))
             {
                 // Any value other than exactly "ANIME" counts as static (0).
-                if (lines[1].Equals("ANIME"))
+                if (tokens[1].Equals("ANIME"))
                 {
                     item.m_nImageType = 1;
                 }
@@ -70,32 +70,32 @@ public class ItemInfo
                     item.m_nImageType = 0;
                 }
             }
-            else if (lines[0].Equals("NAME"))
+            else if (tokens[0].Equals("NAME"))
             {
                 // Only NAME is trimmed, so the IMAGE_TYPE value must match "ANIME" exactly.
-                item.m_strName = lines[1].Trim();
+                item.m_strName = tokens[1].Trim();
             }
-            else if (lines[0].Equals("SEQUENCE_ID"))
+            else if (tokens[0].Equals("SEQUENCE_ID"))
             {
-                item.m_nSequenceID = Convert.ToInt32(lines[1]);
+                item.m_nSequenceID = Convert.ToInt32(tokens[1]);
             }
-            else if (lines[0].Equals("RELEASE_INDEX"))
+            else if (tokens[0].Equals("RELEASE_INDEX"))
             {
-                item.m_nReleaseIndex = Convert.ToInt32(lines[1]);
+                item.m_nReleaseIndex = Convert.ToInt32(tokens[1]);
             }
-            else if (lines[0].Equals("ENTER_INDEX"))
+            else if (tokens[0].Equals("ENTER_INDEX"))
             {
-                item.m_nEnterIndex = Convert.ToInt32(lines[1]);
+                item.m_nEnterIndex = Convert.ToInt32(tokens[1]);
             }
-            else if (lines[0].Equals("PRESS_INDEX"))
+            else if (tokens[0].Equals("PRESS_INDEX"))
             {
-                item.m_nPressIndex = Convert.ToInt32(lines[1]);
+                item.m_nPressIndex = Convert.ToInt32(tokens[1]);
             }
-            else if (lines[0].Equals("CURSOR"))
+            else if (tokens[0].Equals("CURSOR"))
             {
                 // The file name is relative to the working directory. The Cursor constructor
                 // throws if the file cannot be loaded.
-                item.m_Cursor = new System.Windows.Forms.Cursor("data/image/Common/Palette/" + lines[1]);
+                item.m_Cursor = new System.Windows.Forms.Cursor("data/image/Common/Palette/" + tokens[1]);
             }
         }
 
