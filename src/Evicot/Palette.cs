@@ -81,7 +81,6 @@ namespace Evicot
             int nSize;
             int nIndex;
             ItemInfo item = null;
-            bool bInside;
             Image image = null;
 
             nColumnPerRow = getColumnsPerRow();
@@ -93,13 +92,6 @@ namespace Evicot
                 // Example: i = 5 gives column 1, row 1, so the cell is drawn at (32, 32).
                 nX = (i % nColumnPerRow) * 32;
                 nY = (i / nColumnPerRow) * 32;
-
-                bInside = false;
-
-                if (m_nMouseX >= nX && m_nMouseX < nX + 32 && m_nMouseY >= nY && m_nMouseY < nY + 32)
-                {
-                    bInside = true;
-                }
 
                 nType = 0;
 
